@@ -1,0 +1,23 @@
+using UnityEngine;
+
+[System.Serializable]
+public class baloon_up : MonoBehaviour
+{
+	public void FixedUpdate()
+	{
+		// Runs at the fixed step, so the rise is 0.003 units per physics tick rather than per
+		// frame.
+		float new_y=gameObject.transform.position.y+0.003f;
+		Vector3 position=gameObject.transform.position;
+		position.y=new_y;
+		gameObject.transform.position=position;
+		// Sideways sway peaks at 0.001 units per tick, and freq sets how fast it swings; zero
+		// gives no sway.
+		float new_x=gameObject.transform.position.x+0.001f*Mathf.Sin(freq*Time.time);
+		position=gameObject.transform.position;
+		position.x=new_x;
+		gameObject.transform.position=position;
+	}
+	
+	public int freq;
+}
