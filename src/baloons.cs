@@ -73,7 +73,7 @@ public class baloons : MonoBehaviour
 		    		Generate();
 		    		StartCoroutine("Explode");
 		    		}
-			if(touch_state!=baloon_state)
+			else if(touch_state!=baloon_state)
 		    		{
 		    		Debug.Log("wrong !");
 		    		}
