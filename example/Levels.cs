@@ -26,7 +26,7 @@ public static class Levels
 	}
 
 	// What every level has: the camera, the sound button, in the games the back button, and a
-	// full-screen collider behind everything.
+	// background with no collider, so a tap beside the buttons hits nothing.
 	static GameObject Common(bool back)
 	{
 		GameObject camera = new GameObject("Main Camera");
@@ -36,7 +36,7 @@ public static class Levels
 		camera.AddComponent<aspect>();
 		Make("ButtonAudio", 1.35f, 0.85f, -1, 0.2f, 0.2f, Art("Speaker100"));
 		if (back) Make("button_back", -1.35f, 0.85f, -1, 0.2f, 0.2f, Art("back"));
-		return Make("background", 0, 0, 5, 4, 3, Art("background"));
+		return Make("background", 0, 0, 5, 4, 3, Art("background"), false);
 	}
 
 	static void Menu()
@@ -127,7 +127,7 @@ public static class Levels
 	static void Painting()
 	{
 		Common(true);
-		canvas paint = Make("canvas", 0, 0, 1, 3, 2, Art("paper")).AddComponent<canvas>();
+		canvas paint = Make("canvas", 0, 0, 1, 3, 2, Art("paper"), false).AddComponent<canvas>();
 		string[] names = { "red", "orange", "yellow", "green", "cyan", "blue", "purple", "pink", "brown" };
 		Color[] colors = { new Color(1, 0, 0), new Color(1, 0.5f, 0), new Color(1, 1, 0), new Color(0, 0.8f, 0), new Color(0, 1, 1), new Color(0, 0, 1), new Color(0.5f, 0, 0.5f), new Color(1, 0.6f, 0.8f), new Color(0.5f, 0.3f, 0.1f) };
 		paint.colorobject = new GameObject[9];
