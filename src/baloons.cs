@@ -58,9 +58,9 @@ public class baloons : MonoBehaviour
 		        touchedButton = hit.transform.gameObject;
 		        
 		        
-		    // touchedButton keeps the last hit object between frames, so a release can act on an
-		    // earlier target.
-		    if(touch.phase==iPhoneTouchPhase.Ended&&touchedButton.tag=="image")
+		    // touchedButton keeps the last hit object between frames, so a release is judged only
+		    // when this frame's ray hit it.
+		    if(touch.phase==iPhoneTouchPhase.Ended&&hit.transform!=null&&touchedButton.tag=="image")
 		    {
 		    // Balloon objects must be named by their colour number, for example "3"; any other
 		    // name throws here.
@@ -102,6 +102,8 @@ public class baloons : MonoBehaviour
 	
 	public IEnumerator Explode()
 	{
+		// Kept here, as a tap during the wait below can set touchedButton to another object.
+		GameObject baloon=touchedButton;
 		if(touchedButton)
 		{
 		score.bi+=2;
@@ -116,7 +118,7 @@ public class baloons : MonoBehaviour
 		touchedButton.transform.localScale=scale;
 		yield return new WaitForSeconds(0.07f);
 		}
-		touchedButton.renderer.enabled=false;
-		touchedButton.collider.enabled=false;
+		baloon.renderer.enabled=false;
+		baloon.collider.enabled=false;
 	}
 }

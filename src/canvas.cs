@@ -96,7 +96,8 @@ public class canvas : MonoBehaviour {
 		}
 		
 		
-		if(iPhoneInput.touchCount>=0)
+		// Nothing is touched or painted in a frame with no finger on the screen.
+		if(iPhoneInput.touchCount>0)
 		{
 			iPhoneTouch touch=default(iPhoneTouch);
 			Ray ray=default(Ray);
@@ -109,8 +110,9 @@ public class canvas : MonoBehaviour {
 		    if (Physics.Raycast (ray,out hit,60))
 		        touchedButton = hit.transform.gameObject;
 		        
-		    // All buttons act on release only, so a single tap changes the tool or page once.
-		    if(touch.phase==iPhoneTouchPhase.Ended)
+		    // All buttons act on release only, so a single tap changes the tool or page once, and
+		    // only when this frame's ray hit: a hidden arrow is not pressed again.
+		    if(touch.phase==iPhoneTouchPhase.Ended&&hit.transform!=null)
 		    {
 		    if(touchedButton.name=="tool_1")
 				{
@@ -294,8 +296,7 @@ public class canvas : MonoBehaviour {
 				
 				if(touchedButton.name=="toR")
 				{
-				// Clears the texture, then moves one page. The clamp only runs at the next frame's
-				// start, so tapping at the last page reads strokes[10] at once.
+				// Clears the texture, then moves one page.
 				empty_canvas();
 				currentStroke+=1;
 				Debug.Log(":::"+currentStroke);

@@ -73,15 +73,15 @@ public class letters : MonoBehaviour {
 				ray = Camera.main.ScreenPointToRay(touch.position); 
 			}	
 			
-			// A hit keeps touchedButton set from an earlier frame, so a release reacts to the last
-			// object the ray struck.
+			// A hit keeps touchedButton set from an earlier frame, so a release is judged only when
+			// this frame's ray struck something.
 			if (Physics.Raycast (ray, out hit, 60))   
 			{   
 				touchedButton = hit.transform.gameObject;   
 			}
 			
 			
-			if (touch.phase == iPhoneTouchPhase.Ended)	{	
+			if (touch.phase == iPhoneTouchPhase.Ended && hit.transform != null)	{	
 				if (touchedButton.name == "letter_1")   {touch_state = 1;}
 				if (touchedButton.name == "letter_2")   {touch_state = 2;}
 				if (touchedButton.name == "letter_3")   {touch_state = 3;}		
@@ -89,8 +89,8 @@ public class letters : MonoBehaviour {
 				
 				
 				// The 1.5 second gate uses time since the game started, not since this scene
-				// loaded.
-				if (touchedButton.tag == "image" && Time.time > 1.5f)
+				// loaded. letter_order is 0 while Generate sets up the next round.
+				if (touchedButton.tag == "image" && Time.time > 1.5f && letter_order > 0)
 				{
 					Debug.Log("touched");
 					
@@ -123,6 +123,7 @@ public class letters : MonoBehaviour {
 	/// </summary>
 	public IEnumerator Generate()
 	{
+		letter_order = 0;
 		score.bi += 2;
 		GameObject.Find("scoreBoard").SendMessage("UpdateScore");
 		animation.Play();
@@ -131,14 +132,14 @@ public class letters : MonoBehaviour {
 		Resources.UnloadUnusedAssets();
 		letter_index ++;
 		Debug.Log(letter_index);
-		// letter_index goes up before the lookup, so element 0 of each order array is skipped on
-		// the first pass; after the wrap below, index 0 is read only once 24 has been passed.
+		// letter_index goes up before the lookup, so the wrap below sets it to -1 and the round
+		// after element 25 reads element 0.
 		if(whatArray == 1){letter_state = English_array_1[letter_index];}
 		if(whatArray == 2){letter_state = English_array_2[letter_index];}
 		if(whatArray == 3){letter_state = English_array_3[letter_index];}
 		if(whatArray == 4){letter_state = English_array_4[letter_index];}
 		
-		if (letter_index >24){letter_index = 0;}
+		if (letter_index >24){letter_index = -1;}
 		// Random.RandomRange with ints excludes the upper bound, so distractors fall in 0..24;
 		// letter 25 only ever appears as the correct answer.
 		letter_other1 = Random.RandomRange(0,25);

@@ -90,7 +90,9 @@ public class persistant : MonoBehaviour {
 				touchedButton = hit.transform.gameObject;   
 			}
 			
-			if (touch.phase == iPhoneTouchPhase.Ended)	
+			// touchedButton keeps the last hit for the goto coroutines, so a release acts only when
+			// this frame's ray hit something.
+			if (touch.phase == iPhoneTouchPhase.Ended && hit.transform != null)	
 			{
 				
 				

@@ -76,7 +76,7 @@ public class score : MonoBehaviour {
 			}
 			
 			
-			if (touch.phase == iPhoneTouchPhase.Ended)	{	
+			if (touch.phase == iPhoneTouchPhase.Ended && hit.transform != null)	{	
 				if (touchedButton.name == "ButtonAudio")   {
 				}
 			}

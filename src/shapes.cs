@@ -48,15 +48,14 @@ public class shapes : MonoBehaviour
 		}
 		
 		if( Physics.Raycast(ray,out hit, 60)){
-			// touchedButton is never cleared, so a tap that misses everything reuses the last
-			// object hit.
+			// touchedButton is never cleared, so a release is judged only when this frame's ray hit.
 			touchedButton = hit.transform.gameObject;
 		}
 		
 		// Acts only on the frame a touch lifts, so one tap scores once.
 		if(touch.phase == iPhoneTouchPhase.Ended){
 			touch_on = 1;
-		if(touchedButton != null && touchedButton.tag == "image" && touch_on == 1){
+		if(hit.transform != null && touchedButton.tag == "image" && touch_on == 1){
 			
 			Debug.Log("touched");
 			// Throws FormatException if the tapped object's name is not numeric.

@@ -14,8 +14,8 @@ public class GameTests : Play
 	{
 		Type("tap button_letters\nwait 1.6");
 		letters game = Script<letters>("picture");
-		string letter = "" + (char)('A' + game.letter_state);
-		Assert.Contains("sound: " + letter, Type("tap letter_" + game.letter_order));
+		string letter = "" + (char)('A' + game.letter_state), right = "tap letter_" + game.letter_order;
+		Assert.Contains("sound: " + letter, Type(right + "\n" + right));
 		Assert.Equal(2, PlayerPrefs.GetInt("score"));
 		Type("wait 1.1");
 		string picture = Art("picture").Substring("picture ".Length);
@@ -37,6 +37,15 @@ public class GameTests : Play
 	}
 
 	[Fact]
+	public void LettersReachTheFirstLetterOfTheOrderAfterTheWrap()
+	{
+		Type("tap button_letters\nwait 1.6");
+		letters game = Script<letters>("picture");
+		for (int round = 0; round < 25; round++) Type("tap letter_" + game.letter_order + "\nwait 1.1");
+		Assert.Equal(0, game.letter_index);
+	}
+
+	[Fact]
 	public void BalloonWithTheSignsNumberPops()
 	{
 		Type("tap button_number\nwait 1.5");
@@ -49,6 +58,7 @@ public class GameTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("score"));
 		Assert.False(right.renderer.enabled);
 		Assert.True(right.transform.position.y > y);
+		Assert.DoesNotContain("!", Type("touch 5 5"));
 		GameObject wrong = Balloon(n => n != baloons.baloon_state);
 		Assert.Contains("wrong !", Type("tap " + wrong.name));
 		Assert.Equal(2, score.bi);
@@ -59,9 +69,10 @@ public class GameTests : Play
 	[Fact]
 	public void PaintingDrawsWithTheChosenColourToolAndPage()
 	{
-		Type("tap button_colors\nwait 0.3\ntouch 512 384");
+		Type("tap button_colors\nwait 0.3\ntouch 512 384\nwait 0.1");
 		canvas paint = Script<canvas>("canvas");
 		Assert.Equal(paint.color_1, paint.texture.GetPixel(128, 128));
+		Assert.Equal(Color.white, paint.texture.GetPixel(3, 3));
 		Type("tap color_3\ntap tool_2\ntouch 256 192");
 		Assert.All(paint.colorobject, c => Assert.Equal(c == paint.colorobject[2] ? 0.56f : 0.525f, c.transform.position.y));
 		Assert.Equal(paint.color_3, paint.texture.GetPixel(66, 66));
@@ -81,6 +92,14 @@ public class GameTests : Play
 	}
 
 	[Fact]
+	public void PaintingKeepsThePageWhenTheHiddenLastArrowIsTapped()
+	{
+		Type("tap button_colors\nwait 0.3\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntouch 512 384");
+		Assert.DoesNotContain("Exception", Type("tap toR\nwait 0.1"));
+		Assert.Equal(Script<canvas>("canvas").color_1, Script<canvas>("canvas").texture.GetPixel(128, 128));
+	}
+
+	[Fact]
 	public void ShapesScoreTheSameShapeAndTakeTwoForAnother()
 	{
 		Type("tap button_shapes\nwait 1.7");
@@ -90,6 +109,7 @@ public class GameTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("score"));
 		Assert.Equal(game.shape_state, System.Array.IndexOf(new[] { game.material_00, game.material_01, game.material_02, game.material_03, game.material_04, game.material_05, game.material_06, game.material_07, game.material_08, game.material_09, game.material_10, game.material_11 }, game.renderer.material));
 		Assert.Contains("sound: wrong", Type("tap " + (game.shape_state + 1) % 12 + "\nwait 0.1"));
+		Assert.DoesNotContain("touched", Type("touch 5 5\nwait 0.1"));
 		Assert.Equal(0, score.bi);
 	}
 

@@ -52,7 +52,7 @@ public class MenuTests : Play
 	public void SoundButtonMutesTheMusicInEveryLevel()
 	{
 		AudioSource music = Script<AudioSource>("Persistant");
-		Type("tap ButtonAudio\nwait 0.1");
+		Assert.DoesNotContain("Exception", Type("touch 5 5\ntap ButtonAudio\nwait 0.1\ntouch 5 5\nwait 0.1"));
 		Assert.Equal(0, music.volume);
 		Assert.Equal("Speaker000", Art("ButtonAudio"));
 		Type("tap button_number\nwait 0.3");
