@@ -42,7 +42,7 @@ public class shapes : MonoBehaviour
 		Ray ray = new Ray();
 		// With no touches, touch stays default and ray stays default, so the raycast below still
 		// runs.
-		if((iPhoneInput.touches as iPhoneTouch[]).Length > 0){
+		if(iPhoneInput.touches.Length > 0){
 			touch = iPhoneInput.touches[0];
 			ray = Camera.main.ScreenPointToRay(touch.position);
 		}

@@ -7,7 +7,7 @@ public class vertex_colors : MonoBehaviour
 	{
 		// Reading .mesh gives this object its own mesh instance, so other objects sharing the
 		// asset stay unchanged.
-		Mesh mesh = ((MeshFilter)GetComponent (typeof(MeshFilter))).mesh;
+		Mesh mesh = GetComponent<MeshFilter>().mesh;
 		Color[] colors = new Color[mesh.vertices.Length];
 		
 		// Lerp of black with black is black at any t. The mesh needs at least 14 vertices or this
