@@ -7,15 +7,11 @@ public class baloon_up : MonoBehaviour
 	{
 		// Runs at the fixed step, so the rise is 0.003 units per physics tick rather than per
 		// frame.
-		float new_y=gameObject.transform.position.y+0.003f;
 		Vector3 position=gameObject.transform.position;
-		position.y=new_y;
-		gameObject.transform.position=position;
+		position.y+=0.003f;
 		// Sideways sway peaks at 0.001 units per tick, and freq sets how fast it swings; zero
 		// gives no sway.
-		float new_x=gameObject.transform.position.x+0.001f*Mathf.Sin(freq*Time.time);
-		position=gameObject.transform.position;
-		position.x=new_x;
+		position.x+=0.001f*Mathf.Sin(freq*Time.time);
 		gameObject.transform.position=position;
 	}
 	
