@@ -106,7 +106,7 @@ public class baloons : MonoBehaviour
 		GameObject baloon=touchedButton;
 		if(touchedButton)
 		{
-		score.bi+=2;
+		score.points+=2;
 		GameObject.Find("scoreBoard").SendMessage("UpdateScore");
 		audio.PlayOneShot(baloon_sound);
 		// Swaps to the burst sprite and squashes its height to 0.167 for one 0.07 second frame

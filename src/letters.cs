@@ -105,7 +105,7 @@ public class letters : MonoBehaviour {
 					{
 						// A wrong pick costs 2 points and saves the score; negative totals are
 						// clamped to 0 by score.Update.
-						score.bi -= 2;
+						score.points -= 2;
 						GameObject.Find("scoreBoard").SendMessage("UpdateScore");
 						Debug.Log("wrong !");	
 						audio.PlayOneShot(error);
@@ -124,7 +124,7 @@ public class letters : MonoBehaviour {
 	public IEnumerator Generate()
 	{
 		letter_order = 0;
-		score.bi += 2;
+		score.points += 2;
 		GameObject.Find("scoreBoard").SendMessage("UpdateScore");
 		animation.Play();
 		audio.PlayOneShot(audio_array[letter_state],3);

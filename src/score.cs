@@ -10,7 +10,7 @@ public class score : MonoBehaviour {
 	public GameObject touchedButton;
 	
 	public GameObject scoreText;
-	public static int bi = 0;
+	public static int points = 0;
 	private static score instance;
 	public static int transitions = 0;
 	
@@ -31,8 +31,8 @@ public class score : MonoBehaviour {
 	
 	public void Start() 
 	{
-		// When "score" is stored it replaces bi; when it is not, the current bi is kept.
-		bi = PlayerPrefs.GetInt("score", bi);
+		// When "score" is stored it replaces points; when it is not, the current points are kept.
+		points = PlayerPrefs.GetInt("score", points);
 	}
 	
 	
@@ -53,12 +53,12 @@ public class score : MonoBehaviour {
 	public void Update() 
 	{
 		// Clamps a negative score back to 0 and saves the clamped value.
-		if(bi < 0)
+		if(points < 0)
 		{
-		bi = 0;
+		points = 0;
 		UpdateScore();
 		}
-		scoreText.GetComponent<TextMesh>().text = "" + bi;
+		scoreText.GetComponent<TextMesh>().text = "" + points;
 		
 		if (iPhoneInput.touchCount >= 0) 
 		{
@@ -85,16 +85,16 @@ public class score : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Other scripts call this by SendMessage on the "scoreBoard" object after changing bi.
+	/// Other scripts call this by SendMessage on the "scoreBoard" object after changing points.
 	/// </summary>
 	public void UpdateScore () {
-		PlayerPrefs.SetInt("score", bi);
+		PlayerPrefs.SetInt("score", points);
 	}
 	
 	
 	public void IncrementTwo () 
 	{
-		bi +=20;
+		points +=20;
 	}
 	
 }

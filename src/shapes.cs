@@ -73,7 +73,7 @@ public class shapes : MonoBehaviour
 			audio.PlayOneShot(wrong);
 				// A wrong tap costs 2 and a right one gains 2 in Generate, so the board can go
 				// below zero.
-				score.bi -=2;
+				score.points -=2;
 				GameObject.Find ("scoreBoard").SendMessage("UpdateScore");
 			}
 			return;
@@ -88,7 +88,7 @@ public class shapes : MonoBehaviour
 	public virtual IEnumerator Generate (){
 		yield return new WaitForSeconds (0.05f);
 		
-		score.bi +=2;		
+		score.points +=2;		
 		GameObject.Find ("scoreBoard").SendMessage("UpdateScore");
 			
 		Resources.UnloadUnusedAssets();

@@ -22,7 +22,7 @@ public class GameTests : Play
 		Assert.Equal(2, game.letter_index);
 		Assert.Equal("letter " + picture, Art("letter_" + game.letter_order));
 		Assert.Contains("sound: error", Type("tap letter_" + (game.letter_order % 3 + 1) + "\nwait 0.1"));
-		Assert.Equal(0, score.bi);
+		Assert.Equal(0, score.points);
 	}
 
 	[Fact]
@@ -61,7 +61,7 @@ public class GameTests : Play
 		Assert.DoesNotContain("!", Type("touch 5 5"));
 		GameObject wrong = Balloon(n => n != baloons.baloon_state);
 		Assert.Contains("wrong !", Type("tap " + wrong.name));
-		Assert.Equal(2, score.bi);
+		Assert.Equal(2, score.points);
 		Type("wait 7");
 		Assert.True(right == null);
 	}
@@ -110,7 +110,7 @@ public class GameTests : Play
 		Assert.Equal(game.shape_state, System.Array.IndexOf(new[] { game.material_00, game.material_01, game.material_02, game.material_03, game.material_04, game.material_05, game.material_06, game.material_07, game.material_08, game.material_09, game.material_10, game.material_11 }, game.renderer.material));
 		Assert.Contains("sound: wrong", Type("tap " + (game.shape_state + 1) % 12 + "\nwait 0.1"));
 		Assert.DoesNotContain("touched", Type("touch 5 5\nwait 0.1"));
-		Assert.Equal(0, score.bi);
+		Assert.Equal(0, score.points);
 	}
 
 	[Fact]

@@ -77,7 +77,7 @@ public class MenuTests : Play
 		Type("tap button_shapes\nwait 0.6");
 		int wrong = (Script<shapes>("shape").shape_state + 1) % 12;
 		Type("tap " + wrong + "\ntap " + wrong + "\nwait 0.1");
-		Assert.Equal(0, score.bi);
+		Assert.Equal(0, score.points);
 		Assert.Equal(0, PlayerPrefs.GetInt("score"));
 		Assert.Contains("scoreBoard says 0", Type("show"));
 	}

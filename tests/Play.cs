@@ -3,7 +3,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// The tests share static state (score.bi, score.transitions, the single instances).
+// The tests share static state (score.points, score.transitions, the single instances).
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Starts the example from a fresh world and fresh saved prefs, types commands into it as a user
@@ -23,7 +23,7 @@ public abstract class Play : IDisposable
 	// A new start of the program, as a new process would have it.
 	protected void Restart()
 	{
-		score.bi = 0;
+		score.points = 0;
 		score.transitions = 0;
 		Program.Begin();
 	}
