@@ -94,9 +94,12 @@ public class GameTests : Play
 	[Fact]
 	public void PaintingKeepsThePageWhenTheHiddenLastArrowIsTapped()
 	{
-		Type("tap button_colors\nwait 0.3\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntap toR\ntouch 512 384");
+		Type("tap button_colors\nwait 0.3");
+		canvas paint = Script<canvas>("canvas");
+		for (int page = 0; page < 9; page++) Type("tap toR");
+		Type("touch 512 384");
 		Assert.DoesNotContain("Exception", Type("tap toR\nwait 0.1"));
-		Assert.Equal(Script<canvas>("canvas").color_1, Script<canvas>("canvas").texture.GetPixel(128, 128));
+		Assert.Equal(paint.color_1, paint.texture.GetPixel(128, 128));
 	}
 
 	[Fact]
